@@ -37,7 +37,7 @@ namespace Obvovia.Dao.EntityBroker
             _findByIdStatement = _typeName + "_SelectById";
 
             DaoProfile profile = SingletonProvider<DaoProfile>.Instance;
-            _brokerName = profile.GetNameFromAssemble(typeof(T).Assembly.GetName().Name);
+            _brokerName = profile.GetNameFromAssembly(typeof(T).Assembly.GetName().Name);
             _mapper = DaoManager.Instance.GetSqlMapper(_brokerName);
             if (_mapper == null)
                 _logger.Log(new InvalidOperationException("Cann't get SqlMapper from DaoSessionManager"), true);

@@ -7,19 +7,19 @@ namespace Obvovia.Dao.EntityBroker.Config
     internal class DaoProfile
     {
         private DaoBrokerSettings _settings = null;
-        Dictionary<string, string> _assembleDict = null;
+        Dictionary<string, string> _assemblyDict = null;
         private readonly string DAOBROKER_SECTION_NAME = "daoBrokerSettings";
 
         public DaoProfile()
         {
             _settings = ConfigHelper<DaoBrokerSettings>.GetSection(DAOBROKER_SECTION_NAME);
 
-            _assembleDict = new Dictionary<string, string>();
+            _assemblyDict = new Dictionary<string, string>();
             foreach (DaoBrokerData brokData in _settings.DaoBrokers)
             {
                 foreach (MappingData mapping in brokData.Mappings)
                 {
-                    _assembleDict.Add(mapping.Assembly, brokData.Name);
+                    _assemblyDict.Add(mapping.Assembly, brokData.Name);
                 }
             }
         }
@@ -32,9 +32,9 @@ namespace Obvovia.Dao.EntityBroker.Config
             }
         }
 
-        public string GetNameFromAssemble(string assemble)
+        public string GetNameFromAssembly(string assembly)
         {
-            return _assembleDict[assemble];
+            return _assemblyDict[assembly];
         }
     }
 }
